@@ -790,9 +790,16 @@ namespace weldaVo.iwObjects
                 obj.Add("workspace_id", file.Workspace_ID);
             }
 
-            // Writes the lower-cased enum name, e.g. "wstypefolder", which is not the "folder"
-            // form the reader compares against.
-            string wstype = iwFolder.WSType.ToString().ToLower();
+            // Writes the type string that CreateFolderObjectFromJToken reads back, e.g. "folder".
+            string wstype = iwFolder.WSType switch
+            {
+                WSTypes.WSTypeFolder => TYPE_FOLDER,
+                WSTypes.WSTypeDocumentSearchFolder => TYPE_DOCUMENT_SEARCH_FOLDER,
+                WSTypes.WSTypeWorkspace => TYPE_WORKSPACE,
+                WSTypes.WSTypeWorkspaceShortcut => TYPE_WORKSPACE_SHORTCUT,
+                WSTypes.WSTypeFolderShortcut => TYPE_FOLDER_SHORTCUT,
+                _ => iwFolder.WSType.ToString().ToLower()
+            };
             obj.Add("wstype", wstype);
 
             return obj.ToString();
