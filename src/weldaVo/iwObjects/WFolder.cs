@@ -767,16 +767,16 @@ namespace weldaVo.iwObjects
                 JObject profile = new JObject();
 
                 object cls = fld.GetAttributeValueByID(WSProfileAttributeID.WSProfileAttrClassEx);
-                profile.Add("class", cls.ToString());
+                profile.Add("class", cls?.ToString());
 
                 object clsdesc = fld.GetAttributeValueByID(WSProfileAttributeID.WSProfileAttrClassDescription );
-                profile.Add("class_description", clsdesc.ToString());
+                profile.Add("class_description", clsdesc?.ToString());
 
                 object subcls = fld.GetAttributeValueByID(WSProfileAttributeID.WSProfileAttrSubClassEx);
-                profile.Add("subclass", subcls.ToString());
+                profile.Add("subclass", subcls?.ToString());
 
                 object subclassdesc = fld.GetAttributeValueByID(WSProfileAttributeID.WSProfileAttrSubClassDescription);
-                profile.Add("subclass_description", subclassdesc.ToString());
+                profile.Add("subclass_description", subclassdesc?.ToString());
 
                 obj.Add("profile", profile);
             }

@@ -49,7 +49,7 @@ namespace weldaVo.iwObjects
 
         public IWContextItem ItemByName(string name)
         {
-            return _keys.GetValue(name, StringComparison.OrdinalIgnoreCase) is JValue value ? new WContextItem(value.Value) : null;
+            return _keys.GetValue(name, StringComparison.OrdinalIgnoreCase) is JValue value && value.Value != null ? new WContextItem(value.Value) : null;
         }
     }
 

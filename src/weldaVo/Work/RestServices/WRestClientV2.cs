@@ -2,6 +2,7 @@ using System;
 using Newtonsoft.Json.Linq;
 using weldaVo.iwObjects;
 using weldaVo.IWInterfaces;
+using weldaVo.Utilities;
 
 namespace weldaVo.Work.RestServices
 {
@@ -54,6 +55,7 @@ namespace weldaVo.Work.RestServices
         /// </summary>
         public void GetDmsFolderPath(IWObject obj, string callerId, out string path, ref string res)
         {
+            Log.Debug($"{callerId}: folder path of {obj.ID}");
             res = WHttpGet.Execute($"{_restHostUrl}/api/v2/folders/{Uri.EscapeDataString(obj.ID)}/path");
             path = JObject.Parse(res).SelectToken("data.path")?.ToString();
         }
