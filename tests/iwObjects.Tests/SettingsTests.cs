@@ -40,7 +40,7 @@ namespace weldaVo.iwObjects.Tests
             Assert.Equal("Arial", WOptionsSettings.Footer.FontName);
             Assert.Equal(10, WOptionsSettings.Footer.FontSize);
             Assert.Equal("center", WOptionsSettings.Footer.Alignment);
-            Assert.Equal(25, WOptionsSettings.Outlook.MaxOutgoingAttachmentSizeInMB);
+            Assert.Equal(-1, WOptionsSettings.Outlook.MaxOutgoingAttachmentSizeInMB);
             Assert.True(WOptionsSettings.Accessibility.Enhanced);
             Assert.True(WOptionsSettings.OleLinking.OptionEnabled);
             Assert.True(WOptionsSettings.OleLinking.FeatureEnabledOnDrive);
