@@ -61,9 +61,9 @@ namespace weldaVo.iwObjects.Tests
         }
 
         [Theory]
-        [InlineData(200, "other.example")]
-        [InlineData(302, "www.msftconnecttest.com")]
-        public void OnlyA200RedirectNamingTheProbeHostIsAPortal(int status, string redirectHost)
+        [InlineData(200, "other.example", false)]
+        [InlineData(302, "www.msftconnecttest.com", true)]
+        public void OnlyARedirectNamingTheProbeHostIsAPortal(int status, string redirectHost, bool isPortal)
         {
             int port = StubHttpServer.FreePort();
             var served = new ManualResetEventSlim();
@@ -84,7 +84,7 @@ namespace weldaVo.iwObjects.Tests
                 _probe.CheckNowAsync();
 
                 Assert.True(served.Wait(TimeSpan.FromSeconds(10)));
-                Assert.False(_activated.Wait(TimeSpan.FromSeconds(1)));
+                Assert.Equal(isPortal, _activated.Wait(TimeSpan.FromSeconds(isPortal ? 10 : 1)));
             }
         }
     }

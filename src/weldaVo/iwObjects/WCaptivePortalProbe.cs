@@ -31,7 +31,7 @@ namespace weldaVo.iwObjects
     private readonly AutoResetEvent _exitHandle;
 
     private bool _portalActivated;
-    private bool _inProgress;
+    private int _inProgress;
 
     private readonly object _lock = new object();
     /// <summary>
@@ -83,9 +83,8 @@ namespace weldaVo.iwObjects
       {
         Task.Run(() =>
         {
-          if (!_inProgress)
+          if (Interlocked.CompareExchange(ref _inProgress, 1, 0) == 0)
           {
-            _inProgress = true;
             try
             {
               IsPortalActivated = Execute();
@@ -100,7 +99,7 @@ namespace weldaVo.iwObjects
             }
             finally
             {
-              _inProgress = false;
+              _inProgress = 0;
             }
           }
         });
@@ -208,7 +207,7 @@ namespace weldaVo.iwObjects
 
       bool portalActivated = false;
 
-      // Any exception, such as a timeout, is swallowed and yields false.
+      // Any exception, such as a timeout, is swallowed and keeps the last known state.
       try
       {
         // Without a gateway no request is sent and the result is false.
@@ -227,9 +226,9 @@ namespace weldaVo.iwObjects
 
         using (var resp = (HttpWebResponse)req.GetResponse())
         {
-          // Only a 200 reply whose Location header names the probe host in a redirect parameter
-          // counts as a portal.
-          if (resp.StatusCode == HttpStatusCode.OK)
+          // Only a 200 or redirect (3xx) reply whose Location header names the probe host in a
+          // redirect parameter counts as a portal.
+          if (resp.StatusCode == HttpStatusCode.OK || (int)resp.StatusCode / 100 == 3)
           {
             // location example: http://172.19.120.10:8080/?redirect=www.msftconnecttest.com,1516325803362&ref=207916
             string portalLocUrl = resp.Headers["Location"]?.ToString();
@@ -248,6 +247,7 @@ namespace weldaVo.iwObjects
       }
       catch
       {
+        portalActivated = IsPortalActivated;
       }
 
       Log.TraceExit(portalActivated.ToString());
@@ -266,6 +266,15 @@ namespace weldaVo.iwObjects
     {
       if (!disposedValue)
       {
+        if (disposing)
+        {
+          if (_monitoring)
+          {
+            StopDeactivationMonitor();
+          }
+          _stopHandle.Close();
+          _exitHandle.Close();
+        }
         disposedValue = true;
       }
     }

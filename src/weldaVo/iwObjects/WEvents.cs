@@ -62,7 +62,7 @@ namespace weldaVo.iwObjects
 
         /// <summary>
         /// Events with a null or empty EventId are dropped without an error. The key is
-        /// lower-cased, so "ABC" and "abc" count as the same id.
+        /// trimmed and lower-cased, so "ABC" and "abc" count as the same id.
         /// </summary>
         public void Add(IWEvent wsEvent)
         {
@@ -71,7 +71,7 @@ namespace weldaVo.iwObjects
                 return;
             }
 
-            string strKey = wsEvent.EventId.ToLowerInvariant();
+            string strKey = wsEvent.EventId.Trim().ToLowerInvariant();
 
             // A second event whose id differs only in case is refused with ObjectAlreadyExists.
             if (m_aWSEventHash.ContainsKey(strKey))
@@ -122,7 +122,7 @@ namespace weldaVo.iwObjects
                     return;
                 }
 
-                m_aWSEventHash.Remove(wsEvent.EventId.ToLowerInvariant());
+                m_aWSEventHash.Remove(wsEvent.EventId.Trim().ToLowerInvariant());
                 m_aWSEvent.Remove(WSEvent);
             }
         }
@@ -141,7 +141,7 @@ namespace weldaVo.iwObjects
             var wsEvent = m_aWSEvent[index] as IWEvent;
             if (wsEvent != null)
             {
-                m_aWSEventHash.Remove(wsEvent.EventId.ToLowerInvariant());
+                m_aWSEventHash.Remove(wsEvent.EventId.Trim().ToLowerInvariant());
                 m_aWSEvent.RemoveAt(index);
             }
         }

@@ -415,7 +415,7 @@ namespace weldaVo.iwObjects
                     }
                     catch(WebException ex)
                     {
-                        Log.PublishException(ExceptionType.NetworkError, ex, string.Format("Get Workspace : {0}", m_ParentWorkspace.ID));
+                        Log.PublishException(ExceptionType.NetworkError, ex, string.Format("Get Workspace : {0}", m_ParentWorkspace?.ID));
                     }
                 }
                 return m_ParentWorkspace;
