@@ -105,7 +105,7 @@ namespace weldaVo.iwObjects
         /// </summary>
         public DateTime ActivityDate
         {
-            get { return GetDataTimeValueByAttribute(WSProfileAttributeID.WSProfileAttrActivityDate); }
+            get { return GetDateTimeValueByAttribute(WSProfileAttributeID.WSProfileAttrActivityDate); }
             set { SetAttributeByID(WSProfileAttributeID.WSProfileAttrActivityDate, value); }
         }
 
@@ -167,7 +167,7 @@ namespace weldaVo.iwObjects
         /// </summary>
         public DateTime EditDate
         {
-            get { return GetDataTimeValueByAttribute(WSProfileAttributeID.WSProfileAttrEditDate); }
+            get { return GetDateTimeValueByAttribute(WSProfileAttributeID.WSProfileAttrEditDate); }
             set { SetAttributeByID(WSProfileAttributeID.WSProfileAttrEditDate, value); }
 
         }
@@ -495,7 +495,7 @@ namespace weldaVo.iwObjects
         /// Missing or unparsable values give DateTime(0). A value that isn't a DateTime is read as
         /// Unix time in seconds through MiscUtility.FromUnixTime.
         /// </summary>
-        private DateTime GetDataTimeValueByAttribute(WSProfileAttributeID attribute)
+        private DateTime GetDateTimeValueByAttribute(WSProfileAttributeID attribute)
         {
             object date = GetAttributeValueByID(attribute);
             if (date == null)
@@ -783,11 +783,10 @@ namespace weldaVo.iwObjects
 
             obj.Add("view_type", iwFolder.View_Type);
 
-            WFolder file = iwFolder as WFolder;
-            if (file != null)
+            if (fld != null)
             {
-                obj.Add("workspace_name", file.Workspace_Name);
-                obj.Add("workspace_id", file.Workspace_ID);
+                obj.Add("workspace_name", fld.Workspace_Name);
+                obj.Add("workspace_id", fld.Workspace_ID);
             }
 
             // Writes the type string that CreateFolderObjectFromJToken reads back, e.g. "folder".
