@@ -15,7 +15,7 @@ namespace weldaVo.iwObjects
     private const string BEAMER_FORCE_FILTER = "YOUR_BEAMER_FORCE_FILTER";
     private const string BEAMER_CUSTOM_USER_ID = "YOUR_BEAMER_CUSTOM_USER_ID";
 
-    private const string QEURY_LANGUAGE = "language";
+    private const string QUERY_LANGUAGE = "language";
     private const string QUERY_FORCE_FILTER = "force_filter";
     private const string QUERY_CUSTOM_USER_ID = "custom_user_id";
     private const string DEFAULT_LANG_ID = "en";
@@ -28,7 +28,7 @@ namespace weldaVo.iwObjects
       // The cached URL is reused only if its query still holds the current language and it is
       // under 12 hours old. Stored at 09:00 and read at 20:59 is 11.98 hours, so it is reused. A
       // language change always forces a new fetch.
-      if (url?.Query?.Contains($"{QEURY_LANGUAGE}={lang}") is true
+      if (url?.Query?.Contains($"{QUERY_LANGUAGE}={lang}") is true
           && (DateTime.Now - WOptionsSettings.AutoUpdate.BeamerWhatIsNewCachedTime).TotalHours < 12) // NOTE: 12 hour cache
       {
         Log.Info("cached beamer what's new url: " + url.AbsoluteUri);
@@ -39,7 +39,7 @@ namespace weldaVo.iwObjects
       {
         BeamerApiKey = BEAMER_API_KEY,
       };
-      WHttpRequestQuery hrq = new WHttpRequestQuery().Add(QEURY_LANGUAGE, lang);
+      WHttpRequestQuery hrq = new WHttpRequestQuery().Add(QUERY_LANGUAGE, lang);
 
       string sUrl = ur.Execute(hrq);
       // On failure the previously stored URL is returned even when stale. Null comes back only if

@@ -31,7 +31,7 @@ namespace weldaVo.iwObjects
 
         void RegisterEventHandlers()
         {
-            Load += IWorkSimpleProgressForm_Load;
+            Load += frmProgressForm_Load;
         }
 
         string _message = "";
@@ -116,7 +116,7 @@ namespace weldaVo.iwObjects
         /// <summary>
         /// Init must run first, since AutoFit sizes the form from the margins it computes.
         /// </summary>
-        void IWorkSimpleProgressForm_Load(object sender, EventArgs e)
+        void frmProgressForm_Load(object sender, EventArgs e)
         {
             Init();
             UpdateDisplay();
